@@ -1,0 +1,26 @@
+namespace Solnonex.Core.Platform;
+
+/// <summary>Raw pixels captured from one display before PNG encoding/downscaling.</summary>
+public sealed record RawScreenImage(
+    byte[] Pixels,
+    int PixelWidth,
+    int PixelHeight,
+    double DisplayScale,
+    PixelRect DisplayBounds);
+
+/// <summary>
+/// Bounds and scale of the main display, used to map between pixels and points.
+/// </summary>
+public interface IDisplayInfo
+{
+    PixelRect MainDisplayBounds { get; }
+    double MainDisplayScale { get; }
+}
+
+public interface IScreenCapturer
+{
+    /// <summary>
+    /// Returns null when no capture is available.
+    /// </summary>
+    RawScreenImage? CaptureMainDisplay();
+}

@@ -1,0 +1,28 @@
+using Avalonia.Controls;
+using Avalonia.Interactivity;
+using Solnonex.Core.Services;
+
+namespace Solnonex.UI.Views;
+
+public partial class HeaderView : UserControl
+{
+    public event Action? RevokePermissionsRequested;
+
+    public HeaderView()
+    {
+        InitializeComponent();
+        AppUpdateManager updates = AppUpdateManager.Shared;
+        // The returned task is discarded, so exceptions from the check are not observed here.
+        CheckForUpdatesItem.Click += (_, _) => _ = updates.CheckForUpdatesAsync();
+        InstallUpdateItem.Click += (_, _) => _ = updates.OpenUpdateDownloadAsync();
+        RevokePermissionsItem.Click += (_, _) => RevokePermissionsRequested?.Invoke();
+        InstallUpdateItem.Header = updates.UpdateActionTitle;
+        InstallUpdateItem.IsVisible = updates.IsUpdateAvailable;
+        // Only visibility is refreshed on change; the header text is read once at construction, so
+        // later changes to UpdateActionTitle do not reach the menu.
+        updates.PropertyChanged += (_, _) =>
+        {
+            InstallUpdateItem.IsVisible = updates.IsUpdateAvailable;
+        };
+    }
+}
