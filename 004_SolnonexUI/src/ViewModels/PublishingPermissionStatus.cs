@@ -17,4 +17,7 @@ public sealed record PublishingPermissionStatus(
     /// Convenience: at least one permission is not granted.
     /// </summary>
     public bool HasMissing => !ScreenRecordingGranted || !AccessibilityGranted;
+
+    /// <summary>Both permissions are granted.</summary>
+    public bool AllGranted => !HasMissing;
 }

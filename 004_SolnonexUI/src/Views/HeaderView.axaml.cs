@@ -13,7 +13,7 @@ public partial class HeaderView : UserControl
         InitializeComponent();
         AppUpdateManager updates = AppUpdateManager.Shared;
         // The returned task is discarded, so exceptions from the check are not observed here.
-        CheckForUpdatesItem.Click += (_, _) => _ = updates.CheckForUpdatesAsync();
+        CheckForUpdatesItem.Click += (_, _) => _ = updates.CheckForUpdatesAsync(showCurrentAlert: true);
         InstallUpdateItem.Click += (_, _) => _ = updates.OpenUpdateDownloadAsync();
         RevokePermissionsItem.Click += (_, _) => RevokePermissionsRequested?.Invoke();
         InstallUpdateItem.Header = updates.UpdateActionTitle;
