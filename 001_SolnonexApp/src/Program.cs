@@ -132,7 +132,7 @@ internal static class Program
         await Module08.Shared.BootstrapOnAppLaunchAsync();
         Module09.Shared.BootstrapOnAppLaunch();
         // Record the app open, then check for updates.
-        FunnelReporter.Shared.Report(FunnelEvent.AppOpen);
+        FunnelReporter.Shared.Report(FunnelEvent.AppStarted);
         // Runs after the app-open event is reported, so an update-triggered shutdown cannot drop
         // that report.
         await AppUpdateManager.Shared.CheckForUpdatesOnLaunchIfNeededAsync();
