@@ -15,7 +15,7 @@ public sealed record RunningApp(string AppName, string? BundleID, int Pid, bool 
 
 /// <summary>An installed application as seen by the host.</summary>
 public sealed record InstalledApp(
-    string? BundleID = null, string? Name = null, string? BundlePath = null,
+    string Name, string Identifier, string? BundlePath = null,
     IReadOnlyList<string>? UrlSchemes = null);
 
 /// <summary>

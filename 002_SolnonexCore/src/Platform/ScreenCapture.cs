@@ -1,10 +1,10 @@
 namespace Solnonex.Core.Platform;
 
-/// <summary>Raw pixels captured from one display before PNG encoding/downscaling.</summary>
+/// <summary>Raw BGRA pixels (top-down rows) captured from one display before encoding/downscaling.</summary>
 public sealed record RawScreenImage(
-    byte[] Pixels,
-    int PixelWidth,
-    int PixelHeight,
+    byte[] Bgra,
+    int Width,
+    int Height,
     double DisplayScale,
     PixelRect DisplayBounds);
 

@@ -18,15 +18,13 @@ public enum ShellMode
 }
 
 /// <summary>Outcome of one shell command.</summary>
-public sealed record ShellProcessResult(
-    string Output, int ExitStatus, bool IsTruncated, bool TimedOut,
-    string ExecutablePath, string ResolvedMode, LogEntry Log);
+public sealed record ShellProcessResult(int ExitCode, string Stdout, string Stderr);
 
 public interface IShellHost
 {
     /// <summary>
-    /// The timeout bounds the run; the result reports TimedOut and truncated output instead of
-    /// throwing.
+    /// The timeout bounds the run; a timed-out command reports a non-zero exit code and the output
+    /// it gave instead of throwing.
     /// </summary>
     ShellProcessResult Run(string command, ShellMode mode, TimeSpan timeout);
 

@@ -22,7 +22,7 @@ public static class StepScreenshotExecutionPolicy
     /// kind gets a pre and post capture.
     /// </summary>
     public static bool ShouldCaptureAroundStep(ActionStep step) =>
-        ActionTypes.From(step.ActionType) is not (ActionKind.DisplayText or ActionKind.ModUI);
+        ActionTypes.From(step.ActionType) is not (ActionKind.AskUser or ActionKind.ReportToUser);
 }
 
 public static class Module01ScreenshotCaptureService
@@ -38,7 +38,7 @@ public static class Module01ScreenshotCaptureService
             var capture = Module01ScreenshotImageProcessing.ProcessDisplayCapture(
                 raw,
                 Host.Display.MainDisplayBounds.Width / Host.Display.MainDisplayScale);
-            return new Module01ScreenshotFrame(capture.Rgba, capture.Width, capture.Height, "image/webp");
+            return new Module01ScreenshotFrame(capture.ImageData, capture.Width, capture.Height, "image/webp");
         });
     }
 }

@@ -6,6 +6,7 @@ using System.Net.Http;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.Json;
+using CommunityToolkit.Mvvm.ComponentModel;
 using Solnonex.Core.LLM.Shared;
 using Solnonex.Core.Platform;
 using Solnonex.Core.Shared;

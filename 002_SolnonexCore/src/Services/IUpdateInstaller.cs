@@ -9,5 +9,5 @@ public interface IUpdateInstaller
     /// <summary>
     /// Progress is reported as a double through IProgress.
     /// </summary>
-    Task InstallAsync(RemoteWindowsUpdate update, IProgress<double> progress);
+    Task InstallAsync(RemoteWindowsUpdate update, IProgress<double>? progress);
 }

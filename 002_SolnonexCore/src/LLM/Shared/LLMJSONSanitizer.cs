@@ -1,0 +1,54 @@
+namespace Solnonex.Core.LLM.Shared;
+
+/// <summary>
+/// Isolates the JSON object in a model answer that may wrap it in prose or code fences.
+/// </summary>
+public static class LLMJSONSanitizer
+{
+    /// <summary>
+    /// The first balanced <c>{...}</c> (braces inside strings do not count) that parses as JSON,
+    /// else the first balanced one, else everything from an unclosed <c>{</c> on so a repair can
+    /// close it; the text unchanged when it holds no <c>{</c>.
+    /// </summary>
+    public static string ExtractFirstJSONObject(string? text)
+    {
+        if (string.IsNullOrEmpty(text)) return text ?? "";
+        string? firstBalanced = null;
+        for (var start = text.IndexOf('{'); start >= 0; start = text.IndexOf('{', start + 1))
+        {
+            if (BalancedEnd(text, start) is not { } end)
+            {
+                return firstBalanced ?? text[start..].Trim();
+            }
+            var candidate = text[start..(end + 1)];
+            if (JsonHelpers.IsValidJson(candidate)) return candidate;
+            firstBalanced ??= candidate;
+        }
+        return firstBalanced ?? text;
+    }
+
+    private static int? BalancedEnd(string text, int start)
+    {
+        var depth = 0;
+        var inString = false;
+        for (var i = start; i < text.Length; i++)
+        {
+            var c = text[i];
+            if (inString)
+            {
+                if (c == '\\') i++;
+                else if (c == '"') inString = false;
+                continue;
+            }
+            switch (c)
+            {
+                case '"': inString = true; break;
+                case '{': depth++; break;
+                case '}':
+                    if (--depth == 0) return i;
+                    break;
+            }
+        }
+        return null;
+    }
+}
