@@ -17,11 +17,11 @@ public static class Text
     public static string Invariant(int value) => value.ToString(CultureInfo.InvariantCulture);
 
     /// <summary>
-    /// A finite number written with invariant culture (surrounding whitespace allowed), or null.
+    /// A number written with invariant culture (surrounding whitespace allowed), or null. "NaN" and
+    /// "Infinity" parse; callers range-check the value.
     /// </summary>
     public static double? ParseDouble(string? text)
         => double.TryParse(Trimmed(text), NumberStyles.Float, CultureInfo.InvariantCulture, out var value)
-           && double.IsFinite(value)
             ? value
             : null;
 

@@ -6,15 +6,17 @@ namespace Solnonex.Core.LLM.Shared;
 public static class LLMJSONSanitizer
 {
     /// <summary>
-    /// The first balanced <c>{...}</c> (braces inside strings do not count) that parses as JSON,
-    /// else the first balanced one, else everything from an unclosed <c>{</c> on so a repair can
+    /// The first top-level balanced <c>{...}</c> (braces inside strings do not count) that parses
+    /// as JSON, else the first balanced one, else everything from an unclosed <c>{</c> on so a repair can
     /// close it; the text unchanged when it holds no <c>{</c>.
     /// </summary>
     public static string ExtractFirstJSONObject(string? text)
     {
         if (string.IsNullOrEmpty(text)) return text ?? "";
         string? firstBalanced = null;
-        for (var start = text.IndexOf('{'); start >= 0; start = text.IndexOf('{', start + 1))
+        // Candidates are searched after the end of the previous one, never inside it, so an
+        // inner object is not taken for the answer when the outer one needs a repair.
+        for (var start = text.IndexOf('{'); start >= 0;)
         {
             if (BalancedEnd(text, start) is not { } end)
             {
@@ -23,6 +25,7 @@ public static class LLMJSONSanitizer
             var candidate = text[start..(end + 1)];
             if (JsonHelpers.IsValidJson(candidate)) return candidate;
             firstBalanced ??= candidate;
+            start = text.IndexOf('{', end + 1);
         }
         return firstBalanced ?? text;
     }
