@@ -114,7 +114,7 @@ public sealed class AppUpdateManager : ObservableObject
 
     private bool hasCheckedThisLaunch;
 
-    public string ManifestUrl { get; set; } = "https://updates.example/downloads/latest-windows.json";
+    public string ManifestUrl { get; set; } = ProductionPrivacy.WindowsManifestUrl;
     public string PublicKey { get; set; } = UpdatePublicKey;
 
     /// <summary>Platform installer that downloads and installs an update.</summary>
@@ -255,7 +255,7 @@ public sealed class AppUpdateManager : ObservableObject
     {
         this.State = new UpdateState.Idle();
         this.hasCheckedThisLaunch = false;
-        this.ManifestUrl = "https://updates.example/downloads/latest-windows.json";
+        this.ManifestUrl = ProductionPrivacy.WindowsManifestUrl;
         this.PublicKey = UpdatePublicKey;
         this.Installer = null;
     }

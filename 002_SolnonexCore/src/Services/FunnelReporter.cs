@@ -93,7 +93,7 @@ public sealed class FunnelReporter
             using var timeout = new CancellationTokenSource(TimeSpan.FromSeconds(20));
             using var request = new HttpRequestMessage(
                 HttpMethod.Post,
-                "https://funnel-backend.example/functions/v1/win-module07");
+                ProductionPrivacy.SupabaseFunctionsBaseUrl + "/win-module07");
             request.Headers.Accept.ParseAdd("application/json");
             request.Headers.TryAddWithoutValidation(
                 "apikey",

@@ -30,7 +30,7 @@ public sealed class Module08
 {
     public static readonly Module08 Shared = new();
 
-    private const string AuthBaseUrl = "https://backend.example/auth/v1";
+    private static string AuthBaseUrl => ProductionPrivacy.SupabaseProjectBaseUrl + "/auth/v1";
     /// <summary>
     /// Refresh starts this long before expiry so a returned token does not lapse mid-request.
     /// </summary>

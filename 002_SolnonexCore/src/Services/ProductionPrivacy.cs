@@ -6,10 +6,15 @@ namespace Solnonex.Core.Services;
 
 public static class ProductionPrivacy
 {
-    public const string SupabaseProjectBaseUrl = "https://backend.example";
-    public const string SupabaseFunctionsBaseUrl = SupabaseProjectBaseUrl + "/functions/v1";
+    /// <summary>
+    /// The base every backend address is built from: SOLNONEX_BACKEND_URL when set, else the
+    /// production host. Read on each use, so a value set after start-up still applies.
+    /// </summary>
+    public static string SupabaseProjectBaseUrl =>
+        (Environment.GetEnvironmentVariable("SOLNONEX_BACKEND_URL") is { Length: > 0 } url ? url : "https://backend.example").TrimEnd('/');
+    public static string SupabaseFunctionsBaseUrl => SupabaseProjectBaseUrl + "/functions/v1";
     public const string SupabasePublishableKey = "YOUR_SUPABASE_PUBLISHABLE_KEY";
-    public const string WindowsManifestUrl = "https://downloads.example/downloads/latest-windows.json";
+    public static string WindowsManifestUrl => SupabaseProjectBaseUrl + "/downloads/latest-windows.json";
 
     /// <summary>
     /// Settable so the shared client can be replaced; every session request goes through this
