@@ -119,8 +119,8 @@ public static partial class ModelStandIn
 
     /// <summary>
     /// Splits user_goal into clauses at commas, "and" and "then" outside double quotes; step N (from
-    /// 1) acts on clause N, and with a failure_context
-    /// it retries the clause of the step before. Past the last clause it reports the run done.
+    /// 1) acts on clause N, and with a failure_context it retries the clause of the step before.
+    /// Past the last clause it reports the run done.
     /// </summary>
     public static (JsonObject Decision, string Thinking) Decide(JsonObject body)
     {
