@@ -179,9 +179,9 @@ public class ServiceRuleTests
         consent.AskUser = kind => { asked.Add(kind); return answer.Task; };
         var request = consent.RequestAsync(ConsentKind.Accessibility);
         consent.RequestAccessibility();
-        consent.RequestScreenCapture();
+        var screen = consent.RequestAsync(ConsentKind.ScreenRecording);
         answer.SetResult(true);
-        Assert.True(await request);
+        Assert.True(await request && await screen);
 
         Assert.Equal([ConsentKind.Accessibility, ConsentKind.ScreenRecording], asked);
         var relaunched = new ConsentPermissionState(temp.Open());
