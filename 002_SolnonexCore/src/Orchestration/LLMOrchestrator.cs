@@ -269,15 +269,15 @@ public sealed class LLMOrchestrator : ObservableObject
         {
             var instruction = await InstructionAsync(step).ConfigureAwait(false);
             if (HoldAppLock(instruction) is { } blocked)
-                return new Observation(new ActionReceipt(ActionReceiptOutcome.Blocked, blocked));
+                return new Observation(new ActionReceipt(ActionReceiptOutcome.Blocked, blocked), AppRuntimeIdentityResolver.FrontmostTarget());
             await Task.Run(() => executor.Perform(instruction)).ConfigureAwait(false);
             if (instruction.Type == ActionKind.LaunchApp)
                 appLock = AppRuntimeIdentityResolver.RebindAfterLaunch(new AppLockTarget(instruction.Target, instruction.Get("bundleID")));
-            return new Observation(new ActionReceipt(ActionReceiptOutcome.Performed, null));
+            return new Observation(new ActionReceipt(ActionReceiptOutcome.Performed), AppRuntimeIdentityResolver.FrontmostTarget());
         }
         catch (Exception exception) when (exception is ExecutorException or CoordinateResolverException)
         {
-            return new Observation(new ActionReceipt(ActionReceiptOutcome.Failed, exception.Message));
+            return new Observation(new ActionReceipt(ActionReceiptOutcome.Failed, exception.Message), AppRuntimeIdentityResolver.FrontmostTarget());
         }
     }
 
@@ -371,8 +371,8 @@ public sealed class LLMOrchestrator : ObservableObject
 
     private BatchExecutionResult Result(BatchStopReason reason, IReadOnlyList<ExecutedBatchStep> executed, StepScreenshotPair? pair,
         bool shouldStopRun = false, string? context = null, string? question = null) =>
-        new(reason, executed, new ObservationCapture(pair), new AppExecutionLockState(appLock),
-            new ActiveTargetState(AppRuntimeIdentityResolver.FrontmostTarget()), shouldStopRun, context, question is not null, question);
+        new(reason, executed, new ObservationCapture(pair?.PostStepScreen, AppRuntimeIdentityResolver.FrontmostTarget()),
+            new AppExecutionLockState(appLock), new ActiveTargetState(appLock), shouldStopRun, context, question is not null, question);
 
     private Task CaptureBlocked()
     {
