@@ -21,16 +21,16 @@ namespace Solnonex.Core.Orchestration;
 public sealed class LLMOrchestrator : ObservableObject
 {
     /// <summary>
-    /// A step whose decision is invalid or whose action was not performed is asked again this many
+    /// A step whose decision is invalid or whose action was not performed is asked for this many
     /// times in all before the run gives up.
     /// </summary>
     private const int MaxAttemptsPerStep = 3;
 
     /// <summary>
     /// A click or drag below this confidence has its coordinates resolved from the screen by
-    /// Module05/Module06 first.
+    /// Module05/Module06 first; only a near-certain target is clicked as Module01 placed it.
     /// </summary>
-    private const double UncertainTargetConfidence = 0.8;
+    private const double UncertainTargetConfidence = 0.95;
 
     private readonly SystemExecutor executor;
     private readonly Module01ScreenshotSession session = new();
@@ -61,6 +61,9 @@ public sealed class LLMOrchestrator : ObservableObject
 
     public bool IsRunning { get; private set => SetProperty(ref field, value); }
 
+    /// <summary>The latest Module01 call's thinking and token usage; raises PropertyChanged.</summary>
+    public Module01ThinkingUsageSample? LatestThinking { get; private set => SetProperty(ref field, value); }
+
     /// <summary>
     /// Runs one command to its end; returns the outcome (null when stopped or failed). A call while
     /// a run is going returns null at once and starts nothing.
@@ -72,6 +75,7 @@ public sealed class LLMOrchestrator : ObservableObject
         cancellation = stop;
         IsRunning = true;
         Outcome = null;
+        LatestThinking = null;
         appLock = null;
         executor.ResetShellCommandReports();
         session.Reset();
@@ -124,8 +128,9 @@ public sealed class LLMOrchestrator : ObservableObject
         string? lastUserAnswer = null;
         string? failureContext = null;
         var attempts = 0;
-        var step = 1;
-        while (true)
+        // Every Module01 call is a new step number; a retry of a step is told by its failure
+        // context.
+        for (var step = 1; ; step++)
         {
             cancellationToken.ThrowIfCancellationRequested();
             var request = new StageOneRequest
@@ -166,9 +171,13 @@ public sealed class LLMOrchestrator : ObservableObject
             }
             catch (Module01Exception exception) when (early.Result is null && ++attempts < MaxAttemptsPerStep)
             {
-                // Nothing ran, so the same step is asked again with the reason it was rejected.
+                // Nothing ran, so the step is asked again with the reason it was rejected.
                 failureContext = exception.RetryFeedback ?? exception.Message;
                 continue;
+            }
+            finally
+            {
+                LatestThinking = Module01ThinkingUsageRecorder.PeekLatest();
             }
 
             decisions.Add(response);
@@ -187,12 +196,10 @@ public sealed class LLMOrchestrator : ObservableObject
                 failureContext = context;
                 continue;
             }
-            lastUserAnswer = result.ShouldPauseForUserInput
-                ? await WaitForAnswerAsync(result.UserInputPromptText ?? "", cancellationToken).ConfigureAwait(false)
-                : null;
+            if (result.ShouldPauseForUserInput)
+                lastUserAnswer = await WaitForAnswerAsync(result.UserInputPromptText ?? "", cancellationToken).ConfigureAwait(false);
             attempts = 0;
             failureContext = null;
-            step++;
         }
     }
 
