@@ -53,7 +53,11 @@ public sealed class LLMOrchestrator : ObservableObject
     /// <summary>The run's current phase; raises PropertyChanged (from the run's thread).</summary>
     public RunPhase Phase { get; private set => SetProperty(ref field, value); } = RunPhase.Idle;
 
-    /// <summary>How the last run ended (null while running or when stopped/failed); raises PropertyChanged.</summary>
+    /// <summary>
+    /// How the last run ended: the final statusNote's report, or ExecutionFailed/AppLockBlocked when
+    /// a step could not be performed (Phase Error); null while running, when stopped, or when the
+    /// run failed with an error. Raises PropertyChanged.
+    /// </summary>
     public BatchStopReason? Outcome { get; private set => SetProperty(ref field, value); }
 
     /// <summary>The question of an inputNeeded step while the run waits for the user's answer; raises PropertyChanged.</summary>
@@ -197,7 +201,11 @@ public sealed class LLMOrchestrator : ObservableObject
                 continue;
             }
             if (result.ShouldPauseForUserInput)
+            {
                 lastUserAnswer = await WaitForAnswerAsync(result.UserInputPromptText ?? "", cancellationToken).ConfigureAwait(false);
+                // The user may have changed the screen while answering.
+                await session.RefreshCurrentScreenAsync(CaptureBlocked, CaptureResumed).WaitAsync(cancellationToken).ConfigureAwait(false);
+            }
             attempts = 0;
             failureContext = null;
         }
@@ -267,7 +275,7 @@ public sealed class LLMOrchestrator : ObservableObject
         if (performed) return Result(BatchStopReason.BatchCompleted, [executed], pair);
         var stopReason = observation.ActionReceipt?.Outcome == ActionReceiptOutcome.Blocked ? BatchStopReason.AppLockBlocked : BatchStopReason.ExecutionFailed;
         return Result(stopReason, [executed], pair, context:
-            "Your action for THIS SAME step was not performed (" + reason + "). Look at the current screen and answer this step again.");
+            "Your action for THIS SAME step was not performed (" + BatchStopReasons.RawValue(stopReason) + ": " + reason + "). Look at the current screen and answer this step again.");
     }
 
     private async Task<Observation> PerformAsync(ActionStep step)
