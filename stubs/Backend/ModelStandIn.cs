@@ -119,7 +119,7 @@ public static partial class ModelStandIn
 
     /// <summary>
     /// Splits user_goal into clauses at commas, "and" and "then" outside double quotes; step N (from
-    /// 1) acts on clause N, and with a failure_context it retries the clause of the step before.
+    /// 1) acts on clause N; a failure_context marks a retry of that same step.
     /// Past the last clause it reports the run done.
     /// </summary>
     public static (JsonObject Decision, string Thinking) Decide(JsonObject body)
@@ -128,7 +128,7 @@ public static partial class ModelStandIn
             .Select(clause => clause.Trim()).Where(clause => clause.Length > 0).ToList();
         var step = (int)(Number(body["step_number"]) ?? 1);
         var retry = Text(body, "failure_context").Trim().Length > 0;
-        var index = Math.Max(Math.Max(step, 1) - 1 - (retry ? 1 : 0), 0);
+        var index = Math.Max(step, 1) - 1;
 
         if (index >= clauses.Count)
         {

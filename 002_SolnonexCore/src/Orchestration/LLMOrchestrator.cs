@@ -132,9 +132,9 @@ public sealed class LLMOrchestrator : ObservableObject
         string? lastUserAnswer = null;
         string? failureContext = null;
         var attempts = 0;
-        // Every Module01 call is a new step number; a retry of a step is told by its failure
-        // context.
-        for (var step = 1; ; step++)
+        // A retry keeps its step number and carries the failure context; only a step that
+        // finished moves on to the next number.
+        for (var step = 1; ; step += failureContext is null ? 1 : 0)
         {
             cancellationToken.ThrowIfCancellationRequested();
             var request = new StageOneRequest

@@ -94,12 +94,13 @@ public sealed class LLMOrchestratorTests
                 thoughts.Enqueue(thought);
         };
 
-        // An empty typeText fails validation: nothing is typed, and the stand-in sees the failure
-        // context of the next call and retries that part.
+        // An empty typeText fails validation: nothing is typed, the same step is asked again with
+        // the failure context, and after the last attempt the run ends in error.
         var outcome = await orchestrator.RunAsync("type \"\"");
 
-        Assert.Equal(BatchStopReason.UserReportSuccess, outcome);
-        Assert.Contains(thoughts, thought => thought.Contains("Step 2 retries"));
+        Assert.Null(outcome);
+        Assert.Equal(RunPhase.Error, orchestrator.Phase);
+        Assert.Contains(thoughts, thought => thought.Contains("Step 1 retries"));
         Assert.Equal("", desktop.Typed.ToString());
     }
 
