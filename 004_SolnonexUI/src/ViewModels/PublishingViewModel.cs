@@ -48,9 +48,10 @@ public sealed class PublishingViewModel : ObservableObject
         feedback = new FeedbackPromptPolicy(Host.Store);
 
         // Posts and run changes may arrive on any thread; the transcript and bindings are
-        // touched on the UI thread only.
+        // touched on the UI thread only. Posts go first, so a run's report is in the transcript
+        // before the run's own end is handled.
         Module10.Posted += (title, message) =>
-            Dispatcher.UIThread.Post(() => Transcript.Add(new TranscriptEntry(title, message, false)));
+            Dispatcher.UIThread.Post(() => Transcript.Add(new TranscriptEntry(title, message, false)), DispatcherPriority.Send);
         if (orchestrator is not null)
         {
             orchestrator.PropertyChanged += (_, e) => Dispatcher.UIThread.Post(() => OnOrchestratorChanged(e));
@@ -301,7 +302,8 @@ public sealed class PublishingViewModel : ObservableObject
             host.RestoreAndActivate();
         }
 
-        RunStatusText = OutcomeText(outcome);
+        // A run that failed has already posted why; null alone means it was stopped.
+        RunStatusText = runner.Phase == RunPhase.Error && outcome is null ? "The task failed." : OutcomeText(outcome);
         Transcript.Add(new TranscriptEntry("Run", RunStatusText, false));
         if (outcome is BatchStopReason.UserReportSuccess or BatchStopReason.BatchCompleted) feedback.RunSucceeded();
     }
@@ -393,7 +395,6 @@ public sealed class PublishingViewModel : ObservableObject
         BatchStopReason.AppLockBlocked => "The task stopped because another app took over.",
         BatchStopReason.UserInputRequested => "The task needs your input.",
         BatchStopReason.StoppedByLlm => "The task was stopped.",
-        null => "Stopped.",
         _ => "Stopped.",
     };
 }

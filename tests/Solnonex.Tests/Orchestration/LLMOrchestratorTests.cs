@@ -125,7 +125,7 @@ public sealed class LLMOrchestratorTests
     }
 
     /// <summary>A 1000×500 display with Notepad in front, both permissions granted.</summary>
-    private sealed class Desktop : IPermissionState, IDisplayInfo, IScreenCapturer, IInputController, IAppEnvironment, IScrollProbe
+    internal sealed class Desktop : IPermissionState, IDisplayInfo, IScreenCapturer, IInputController, IAppEnvironment, IScrollProbe
     {
         private readonly RunningApp notepad = new("Notepad", "notepad.exe", 42, IsActive: true);
         private PixelPoint cursor;

@@ -14,6 +14,7 @@ using Solnonex.Core.Services;
 using Solnonex.Core.SystemState;
 using Solnonex.Stubs.Backend;
 using Solnonex.Tests.Backend;
+using Solnonex.Tests.Orchestration;
 using Solnonex.UI;
 using Solnonex.UI.ViewModels;
 using Solnonex.UI.Views;
@@ -124,6 +125,55 @@ public sealed class MainWindowJobTests(BackendFixture fixture)
     });
 
     [Fact]
+    public Task CommandRunsWithTheWindowAsideEndsWithItsReportAndAsksForFeedback() => UiSession.Run(async () =>
+    {
+        var desktop = Desktop();
+        var vignette = new List<string>();
+        var window = await OpenAsync(Consent(granted: true), new LLMOrchestrator(null), vignette);
+        var minimized = false;
+        window.PropertyChanged += (_, e) => minimized |= e.Property == Window.WindowStateProperty && window.WindowState == WindowState.Minimized;
+        await SendAsync(window, "type hello");
+
+        Assert.Equal("hello", desktop.Typed.ToString());
+        Assert.Equal(["You", "Solnonex", "Assistant Report", "Run"], Transcript(window).Select(entry => entry.Title));
+        Assert.Equal("Done: type hello.", Transcript(window)[2].Text);
+        Assert.Equal("Done.", Part<TextBlock>(window, "RunStatus").Text);
+        Assert.Equal(["shown", "hidden"], vignette);
+        Assert.True(minimized);
+        Assert.Equal(WindowState.Normal, window.WindowState);
+
+        var feedback = Part<TextBox>(window, "FeedbackBox");
+        Assert.True(feedback.IsEffectivelyVisible);
+        feedback.Text = "Quick and right.";
+        Click(Part<Button>(window, "FeedbackSendButton"));
+        await Until(() => !feedback.IsEffectivelyVisible);
+        Assert.Contains(FunnelLines(), line => line.Contains("\"feedback\"") && line.Contains("Quick and right."));
+        window.Close();
+    });
+
+    [Fact]
+    public Task QuestionOfARunIsAnsweredFromTheComposer() => UiSession.Run(async () =>
+    {
+        var desktop = Desktop();
+        var orchestrator = new LLMOrchestrator(null);
+        var window = await OpenAsync(Consent(granted: true), orchestrator);
+        var composer = Part<TextBox>(window, "Composer");
+        composer.Focus();
+        composer.Text = "do magic, then type hi";
+        window.KeyPressQwerty(PhysicalKey.Enter, RawInputModifiers.None);
+        await Until(() => orchestrator.PendingQuestion is not null && Transcript(window).Count == 3);
+
+        Assert.Equal(orchestrator.PendingQuestion, Transcript(window)[2].Text);
+        Assert.Equal(WindowState.Normal, window.WindowState);
+        await SendAsync(window, "skip that");
+
+        Assert.Equal("hi", desktop.Typed.ToString());
+        Assert.Equal("skip that", Transcript(window)[3].Text);
+        Assert.Equal("Done.", Transcript(window)[^1].Text);
+        window.Close();
+    });
+
+    [Fact]
     public Task UpdateCheckShowsItsResultAndLaterHidesTheBanner() => UiSession.Run(async () =>
     {
         var updates = AppUpdateManager.Shared;
@@ -181,6 +231,14 @@ public sealed class MainWindowJobTests(BackendFixture fixture)
         Host.Permissions = consent;
         if (granted) GrantBothAsync(consent).GetAwaiter().GetResult();
         return consent;
+    }
+
+    /// <summary>The orchestrator tests' desktop of test doubles; the consents stay the window's own.</summary>
+    private static LLMOrchestratorTests.Desktop Desktop()
+    {
+        var desktop = new LLMOrchestratorTests.Desktop();
+        (Host.Display, Host.Capturer, Host.Input, Host.Apps, Host.Scroll) = (desktop, desktop, desktop, desktop, desktop);
+        return desktop;
     }
 
     private static async Task GrantBothAsync(ConsentPermissionState consent)
