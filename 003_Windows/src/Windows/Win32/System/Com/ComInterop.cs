@@ -118,7 +118,7 @@ internal partial struct ITypeLib : IVTable<ITypeLib, ITypeLib.Vtbl>, IComIID
         }
         catch (global::System.Exception e)
         {
-            return e.HResult;
+            return (global::Windows.Win32.Foundation.HRESULT)e.HResult;
         }
     }
 
@@ -147,7 +147,7 @@ internal partial struct ITypeLib : IVTable<ITypeLib, ITypeLib.Vtbl>, IComIID
         }
         catch (global::System.Exception e)
         {
-            return e.HResult;
+            return (global::Windows.Win32.Foundation.HRESULT)e.HResult;
         }
     }
 
@@ -176,7 +176,7 @@ internal partial struct ITypeLib : IVTable<ITypeLib, ITypeLib.Vtbl>, IComIID
         }
         catch (global::System.Exception e)
         {
-            return e.HResult;
+            return (global::Windows.Win32.Foundation.HRESULT)e.HResult;
         }
     }
 
@@ -205,7 +205,7 @@ internal partial struct ITypeLib : IVTable<ITypeLib, ITypeLib.Vtbl>, IComIID
         }
         catch (global::System.Exception e)
         {
-            return e.HResult;
+            return (global::Windows.Win32.Foundation.HRESULT)e.HResult;
         }
     }
 
@@ -224,7 +224,7 @@ internal partial struct ITypeLib : IVTable<ITypeLib, ITypeLib.Vtbl>, IComIID
         }
         catch (global::System.Exception e)
         {
-            return e.HResult;
+            return (global::Windows.Win32.Foundation.HRESULT)e.HResult;
         }
     }
 
@@ -271,7 +271,7 @@ internal partial struct ITypeLib : IVTable<ITypeLib, ITypeLib.Vtbl>, IComIID
         }
         catch (global::System.Exception e)
         {
-            return e.HResult;
+            return (global::Windows.Win32.Foundation.HRESULT)e.HResult;
         }
     }
 
@@ -310,7 +310,7 @@ internal partial struct ITypeLib : IVTable<ITypeLib, ITypeLib.Vtbl>, IComIID
         }
         catch (global::System.Exception e)
         {
-            return e.HResult;
+            return (global::Windows.Win32.Foundation.HRESULT)e.HResult;
         }
     }
 
@@ -352,7 +352,7 @@ internal partial struct ITypeLib : IVTable<ITypeLib, ITypeLib.Vtbl>, IComIID
         }
         catch (global::System.Exception e)
         {
-            return e.HResult;
+            return (global::Windows.Win32.Foundation.HRESULT)e.HResult;
         }
     }
 

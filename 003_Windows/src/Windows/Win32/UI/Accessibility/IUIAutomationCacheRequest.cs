@@ -17,7 +17,7 @@ internal unsafe partial struct IUIAutomationCacheRequest : IVTable<IUIAutomation
 
     internal unsafe struct Vtbl
     {
-        internal delegate* unmanaged[Stdcall]<IUIAutomationCacheRequest*, System.Guid*, void**, Windows.Win32.Foundation.HRESULT> QueryInterface_1;
+        internal delegate* unmanaged[Stdcall]<IUIAutomationCacheRequest*, global::System.Guid*, void**, Windows.Win32.Foundation.HRESULT> QueryInterface_1;
         internal delegate* unmanaged[Stdcall]<IUIAutomationCacheRequest*, uint> AddRef_2;
         internal delegate* unmanaged[Stdcall]<IUIAutomationCacheRequest*, uint> Release_3;
         internal delegate* unmanaged[Stdcall]<IUIAutomationCacheRequest*, UIA_PROPERTY_ID, Windows.Win32.Foundation.HRESULT> AddProperty_4;
@@ -53,7 +53,7 @@ internal unsafe partial struct IUIAutomationCacheRequest : IVTable<IUIAutomation
         AutomationElementMode AutomationElementMode { get; set; }
     }
 
-    internal static readonly System.Guid IID_Guid = new System.Guid(0xB32A92B5u, 0xBC25, 0x4078, 0x9C, 0x08, 0xD7, 0xEE, 0x95, 0xC4, 0x8E, 0x03);
+    internal static readonly global::System.Guid IID_Guid = new global::System.Guid(0xB32A92B5u, 0xBC25, 0x4078, 0x9C, 0x08, 0xD7, 0xEE, 0x95, 0xC4, 0x8E, 0x03);
 
     internal unsafe Windows.Win32.Foundation.HRESULT QueryInterface<T>(out T* ppvObject) where T : unmanaged
     {
@@ -64,7 +64,7 @@ internal unsafe partial struct IUIAutomationCacheRequest : IVTable<IUIAutomation
         return hr;
     }
 
-    [UnmanagedCallersOnly(CallConvs = new System.Type[] { typeof(CallConvStdcall) })]
+    [UnmanagedCallersOnly(CallConvs = new global::System.Type[] { typeof(CallConvStdcall) })]
     private static Windows.Win32.Foundation.HRESULT AddProperty(IUIAutomationCacheRequest* pThis, UIA_PROPERTY_ID propertyId)
     {
         try
@@ -81,7 +81,7 @@ internal unsafe partial struct IUIAutomationCacheRequest : IVTable<IUIAutomation
         }
     }
 
-    [UnmanagedCallersOnly(CallConvs = new System.Type[] { typeof(CallConvStdcall) })]
+    [UnmanagedCallersOnly(CallConvs = new global::System.Type[] { typeof(CallConvStdcall) })]
     private static Windows.Win32.Foundation.HRESULT AddPattern(IUIAutomationCacheRequest* pThis, UIA_PATTERN_ID patternId)
     {
         try
@@ -98,7 +98,7 @@ internal unsafe partial struct IUIAutomationCacheRequest : IVTable<IUIAutomation
         }
     }
 
-    [UnmanagedCallersOnly(CallConvs = new System.Type[] { typeof(CallConvStdcall) })]
+    [UnmanagedCallersOnly(CallConvs = new global::System.Type[] { typeof(CallConvStdcall) })]
     private static Windows.Win32.Foundation.HRESULT Clone(IUIAutomationCacheRequest* pThis, IUIAutomationCacheRequest** clonedRequest)
     {
         try
@@ -115,7 +115,7 @@ internal unsafe partial struct IUIAutomationCacheRequest : IVTable<IUIAutomation
         }
     }
 
-    [UnmanagedCallersOnly(CallConvs = new System.Type[] { typeof(CallConvStdcall) })]
+    [UnmanagedCallersOnly(CallConvs = new global::System.Type[] { typeof(CallConvStdcall) })]
     private static Windows.Win32.Foundation.HRESULT get_TreeScope(IUIAutomationCacheRequest* pThis, Windows.Win32.UI.Accessibility.TreeScope* scope)
     {
         try
@@ -133,7 +133,7 @@ internal unsafe partial struct IUIAutomationCacheRequest : IVTable<IUIAutomation
         }
     }
 
-    [UnmanagedCallersOnly(CallConvs = new System.Type[] { typeof(CallConvStdcall) })]
+    [UnmanagedCallersOnly(CallConvs = new global::System.Type[] { typeof(CallConvStdcall) })]
     private static Windows.Win32.Foundation.HRESULT put_TreeScope(IUIAutomationCacheRequest* pThis, Windows.Win32.UI.Accessibility.TreeScope scope)
     {
         try
@@ -151,7 +151,7 @@ internal unsafe partial struct IUIAutomationCacheRequest : IVTable<IUIAutomation
         }
     }
 
-    [UnmanagedCallersOnly(CallConvs = new System.Type[] { typeof(CallConvStdcall) })]
+    [UnmanagedCallersOnly(CallConvs = new global::System.Type[] { typeof(CallConvStdcall) })]
     private static Windows.Win32.Foundation.HRESULT get_TreeFilter(IUIAutomationCacheRequest* pThis, IUIAutomationCondition** filter)
     {
         try
@@ -169,7 +169,7 @@ internal unsafe partial struct IUIAutomationCacheRequest : IVTable<IUIAutomation
         }
     }
 
-    [UnmanagedCallersOnly(CallConvs = new System.Type[] { typeof(CallConvStdcall) })]
+    [UnmanagedCallersOnly(CallConvs = new global::System.Type[] { typeof(CallConvStdcall) })]
     private static Windows.Win32.Foundation.HRESULT put_TreeFilter(IUIAutomationCacheRequest* pThis, IUIAutomationCondition* filter)
     {
         try
@@ -187,7 +187,7 @@ internal unsafe partial struct IUIAutomationCacheRequest : IVTable<IUIAutomation
         }
     }
 
-    [UnmanagedCallersOnly(CallConvs = new System.Type[] { typeof(CallConvStdcall) })]
+    [UnmanagedCallersOnly(CallConvs = new global::System.Type[] { typeof(CallConvStdcall) })]
     private static Windows.Win32.Foundation.HRESULT get_AutomationElementMode(IUIAutomationCacheRequest* pThis, AutomationElementMode* mode)
     {
         try
@@ -205,7 +205,7 @@ internal unsafe partial struct IUIAutomationCacheRequest : IVTable<IUIAutomation
         }
     }
 
-    [UnmanagedCallersOnly(CallConvs = new System.Type[] { typeof(CallConvStdcall) })]
+    [UnmanagedCallersOnly(CallConvs = new global::System.Type[] { typeof(CallConvStdcall) })]
     private static Windows.Win32.Foundation.HRESULT put_AutomationElementMode(IUIAutomationCacheRequest* pThis, AutomationElementMode mode)
     {
         try

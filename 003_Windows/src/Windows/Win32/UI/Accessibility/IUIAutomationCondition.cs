@@ -15,12 +15,12 @@ internal unsafe partial struct IUIAutomationCondition : IVTable<IUIAutomationCon
 
     internal unsafe struct Vtbl
     {
-        internal delegate* unmanaged[Stdcall]<IUIAutomationCondition*, System.Guid*, void**, Windows.Win32.Foundation.HRESULT> QueryInterface_1;
+        internal delegate* unmanaged[Stdcall]<IUIAutomationCondition*, global::System.Guid*, void**, Windows.Win32.Foundation.HRESULT> QueryInterface_1;
         internal delegate* unmanaged[Stdcall]<IUIAutomationCondition*, uint> AddRef_2;
         internal delegate* unmanaged[Stdcall]<IUIAutomationCondition*, uint> Release_3;
     }
 
-    internal static readonly System.Guid IID_Guid = new System.Guid(0x352FFBA8, 0x0973, 0x437C, 0xA6, 0x1F, 0xF6, 0x4C, 0xAF, 0xD8, 0x1D, 0xF9);
+    internal static readonly global::System.Guid IID_Guid = new global::System.Guid(0x352FFBA8, 0x0973, 0x437C, 0xA6, 0x1F, 0xF6, 0x4C, 0xAF, 0xD8, 0x1D, 0xF9);
 
     internal unsafe Windows.Win32.Foundation.HRESULT QueryInterface<T>(out T* ppvObject) where T : unmanaged
     {

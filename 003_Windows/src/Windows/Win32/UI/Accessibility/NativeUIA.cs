@@ -279,3 +279,25 @@ internal enum PropertyConditionFlags
     PropertyConditionFlags_IgnoreCase = 1,
     PropertyConditionFlags_MatchSubstring = 2,
 }
+
+[GeneratedCode("Microsoft.Windows.CsWin32", "0.3.367+6f33343024.RR")]
+internal enum UIA_PATTERN_ID : int
+{
+    UIA_ScrollPatternId = 10004,
+}
+
+/// <summary>Control type ids start at 50000 (UIA_ButtonControlTypeId); none is compared against here.</summary>
+[GeneratedCode("Microsoft.Windows.CsWin32", "0.3.367+6f33343024.RR")]
+internal enum UIA_CONTROLTYPE_ID : int
+{
+    UIA_ButtonControlTypeId = 50000,
+}
+
+[Flags]
+[GeneratedCode("Microsoft.Windows.CsWin32", "0.3.367+6f33343024.RR")]
+internal enum ProviderOptions
+{
+    ProviderOptions_ClientSideProvider = 1,
+    ProviderOptions_ServerSideProvider = 2,
+    ProviderOptions_UseComThreading = 32,
+}

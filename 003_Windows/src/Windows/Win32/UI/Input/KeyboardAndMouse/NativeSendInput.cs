@@ -58,3 +58,38 @@ internal enum INPUT_TYPE : uint
     INPUT_KEYBOARD = 1u,
     INPUT_HARDWARE = 2u,
 }
+
+[GeneratedCode("Microsoft.Windows.CsWin32", "0.3.367+6f33343024.RR")]
+internal struct MOUSEINPUT
+{
+    public int dx;
+    public int dy;
+    /// <summary>With MOUSEEVENTF_WHEEL, the signed wheel movement in multiples of 120 per line; positive turns away from the user.</summary>
+    public int mouseData;
+    public MOUSE_EVENT_FLAGS dwFlags;
+    public uint time;
+    public nuint dwExtraInfo;
+}
+
+[GeneratedCode("Microsoft.Windows.CsWin32", "0.3.367+6f33343024.RR")]
+internal struct KEYBDINPUT
+{
+    public ushort wVk;
+    /// <summary>With KEYEVENTF_UNICODE, the UTF-16 code unit to type; wVk is then zero.</summary>
+    public ushort wScan;
+    public KEYBD_EVENT_FLAGS dwFlags;
+    public uint time;
+    public nuint dwExtraInfo;
+}
+
+[GeneratedCode("Microsoft.Windows.CsWin32", "0.3.367+6f33343024.RR")]
+[Flags]
+internal enum MOUSE_EVENT_FLAGS : uint
+{
+    MOUSEEVENTF_MOVE = 1u,
+    MOUSEEVENTF_LEFTDOWN = 2u,
+    MOUSEEVENTF_LEFTUP = 4u,
+    MOUSEEVENTF_RIGHTDOWN = 8u,
+    MOUSEEVENTF_RIGHTUP = 16u,
+    MOUSEEVENTF_WHEEL = 2048u,
+}
