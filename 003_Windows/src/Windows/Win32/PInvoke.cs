@@ -1375,6 +1375,12 @@ namespace Windows.Win32
             return __result;
         }
 
+        /// <summary>
+        /// The uncompressed DIB format; with 32 bits per pixel each pixel is B, G, R and one unused
+        /// (or alpha) byte.
+        /// </summary>
+        internal const uint BI_RGB = 0;
+
         /// <include file='PInvoke.XML' path='entry/members[@name="WM_MOUSEACTIVATE"]/*' />
         internal const uint WM_MOUSEACTIVATE = 33;
 

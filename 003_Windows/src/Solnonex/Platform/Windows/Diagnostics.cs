@@ -1,6 +1,6 @@
 using System.Text;
 
-namespace Solnonex.Platform.Windows;
+namespace Solnonex.Platform.Windows.Diagnostics;
 
 public static class Diagnostics
 {

@@ -60,10 +60,12 @@ public sealed class UiaScrollProbe(IAppEnvironment apps) : IScrollProbe
             // search never finished. A missing count is reported as 0.
             return new ScrollSummary(
                 AppName: appName,
+                BundleID: null, WindowRole: null, WindowTitle: null, WindowPositionAvailable: false,
+                X: null, Y: null, Width: null, Height: null, IsScrollable: true, IsSubrole: false, ScrolledContainers: [],
                 CanScrollUp: progress.CanScrollUp,
                 CanScrollDown: progress.CanScrollDown,
-                OffscreenItemCount: progress.OffscreenCount ?? 0,
-                LowerBoundTopLevel: !completed || progress.OffscreenCount is null);
+                OffscreenCount: progress.OffscreenCount ?? 0,
+                IsTruncated: !completed || progress.OffscreenCount is null);
         }
     }
 

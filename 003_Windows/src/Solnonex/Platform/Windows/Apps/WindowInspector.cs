@@ -102,6 +102,49 @@ internal static class WindowInspector
         return (int)processId;
     }
 
+    /// <summary>Every top-level window of the desktop, in z-order from the top.</summary>
+    public static unsafe List<HWND> TopLevelWindows()
+    {
+        var windows = new List<HWND>();
+        var state = GCHandle.Alloc(windows);
+        try
+        {
+            PInvoke.EnumWindows(&CollectWindow, (nint)GCHandle.ToIntPtr(state));
+        }
+        finally
+        {
+            state.Free();
+        }
+        return windows;
+    }
+
+    /// <summary>
+    /// The process a window belongs to as the user sees it: for a frame hosted by
+    /// ApplicationFrameHost, the first child window's process that is not the host, else the
+    /// window's own process.
+    /// </summary>
+    public static unsafe int OwningProcessId(HWND window)
+    {
+        var processId = ProcessId(window);
+        if (processId == 0 || !IsApplicationFrameHost(processId))
+        {
+            return processId;
+        }
+
+        var search = new ChildProcessSearch { HostProcessId = processId };
+        var state = GCHandle.Alloc(search);
+        try
+        {
+            PInvoke.EnumChildWindows(window, &FindChildProcess, (nint)GCHandle.ToIntPtr(state));
+        }
+        finally
+        {
+            state.Free();
+        }
+        // A frame whose app has not attached its window yet stays attributed to the host.
+        return search.FoundProcessId ?? processId;
+    }
+
     /// <summary>
     /// Returns null when the process cannot be opened, for example when it has exited or is
     /// protected. The limited-information right is the least access that still allows the

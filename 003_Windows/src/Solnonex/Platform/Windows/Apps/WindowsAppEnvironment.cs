@@ -230,7 +230,7 @@ public sealed class WindowsAppEnvironment : IAppEnvironment
                 WindowInspector.PackagedAppId(pid),
                 path);
         });
-        return new RunningApp(info.Name, info.Identifier, processId, isActive, info.PackagedAppId);
+        return new RunningApp(info.Name, info.Identifier, processId, isActive) { AlternateBundleID = info.PackagedAppId };
     }
 
     /// <summary>

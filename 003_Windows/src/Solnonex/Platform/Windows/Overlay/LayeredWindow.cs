@@ -109,6 +109,17 @@ internal sealed unsafe partial class LayeredWindow : IDisposable
         PInvoke.UpdateLayeredWindow(window, default, &point, &size, memoryDc, &source, default, &blend, UPDATE_LAYERED_WINDOW_FLAGS.ULW_ALPHA);
     }
 
+    /// <summary>
+    /// Changes only the global opacity. No source DC is passed, so the pixels already on the
+    /// layered window are kept; where the system refuses that form, the DIB is pushed again.
+    /// </summary>
+    public void SetOpacity(double opacity)
+    {
+        var blend = Blend(opacity);
+        if (!PInvoke.UpdateLayeredWindow(window, default, null, null, default, null, default, &blend, UPDATE_LAYERED_WINDOW_FLAGS.ULW_ALPHA))
+            Present(opacity);
+    }
+
     /// <summary>Shows the window without activating it.</summary>
     public void Show()
     {
@@ -145,6 +156,31 @@ internal sealed unsafe partial class LayeredWindow : IDisposable
         }
 
         bits = null;
+    }
+
+    /// <summary>
+    /// Registers the shared window class on first use. The hand cursor marks the stop button as
+    /// clickable; click-through windows never show a cursor of their own.
+    /// </summary>
+    private static void RegisterClassOnce()
+    {
+        if (isClassRegistered) return;
+
+        fixed (char* className = ClassName)
+        {
+            var windowClass = new WNDCLASSEXW
+            {
+                cbSize = (uint)sizeof(WNDCLASSEXW),
+                lpfnWndProc = &WindowProcedure,
+                hInstance = (HINSTANCE)PInvoke.GetModuleHandle(default(PCWSTR)),
+                hCursor = PInvoke.LoadCursor(default, PInvoke.IDC_HAND),
+                lpszClassName = className,
+            };
+            if (PInvoke.RegisterClassEx(&windowClass) == 0)
+                throw new InvalidOperationException("Could not register the overlay window class.");
+        }
+
+        isClassRegistered = true;
     }
 
     private static BLENDFUNCTION Blend(double opacity) => new()

@@ -28,7 +28,7 @@ public sealed class WindowsShellHost : IShellHost
         start.StandardOutputEncoding = Encoding.UTF8;
         start.StandardErrorEncoding = Encoding.UTF8;
         start.WorkingDirectory = HomeDirectory();
-        if (mode != ShellMode.Interactive)
+        if (mode != ShellMode.Pty)
             start.ArgumentList.Add("-NonInteractive");
         start.ArgumentList.Add("-Command");
         start.ArgumentList.Add(PowerShellScripts.BackgroundScript(command));
