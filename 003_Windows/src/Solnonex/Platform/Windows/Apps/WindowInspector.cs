@@ -126,7 +126,7 @@ internal static class WindowInspector
     public static unsafe int OwningProcessId(HWND window)
     {
         var processId = ProcessId(window);
-        if (processId == 0 || !IsApplicationFrameHost(processId))
+        if (!IsApplicationFrameHost(processId))
         {
             return processId;
         }
