@@ -18,7 +18,7 @@ public sealed class WindowsUpdateInstaller(Action exitApplication, string update
     private const int BufferSize = 128 * 1024;
     private static readonly TimeSpan DownloadTimeout = TimeSpan.FromMinutes(15);
 
-    public async Task InstallAsync(RemoteWindowsUpdate update, IProgress<double> progress)
+    public async Task InstallAsync(RemoteWindowsUpdate update, IProgress<double>? progress)
     {
         Directory.CreateDirectory(updateDirectory);
 
@@ -61,7 +61,7 @@ public sealed class WindowsUpdateInstaller(Action exitApplication, string update
         }
     }
 
-    private static async Task DownloadVerifiedAsync(RemoteWindowsUpdate update, string path, IProgress<double> progress)
+    private static async Task DownloadVerifiedAsync(RemoteWindowsUpdate update, string path, IProgress<double>? progress)
     {
         using HttpClient client = new() { Timeout = DownloadTimeout };
         using HttpResponseMessage response = await client.GetAsync(update.DownloadUrl, HttpCompletionOption.ResponseHeadersRead)
@@ -91,7 +91,7 @@ public sealed class WindowsUpdateInstaller(Action exitApplication, string update
                 if (total is > 0)
                 {
                     // For example, 65,536 of 262,144 bytes reports 0.25.
-                    progress.Report((double)received / total.Value);
+                    progress?.Report((double)received / total.Value);
                 }
             }
         }
@@ -105,7 +105,7 @@ public sealed class WindowsUpdateInstaller(Action exitApplication, string update
         }
 
         // This is reported only after a successful match, so 1 also means the file was verified.
-        progress.Report(1);
+        progress?.Report(1);
     }
 
     private static void TryDelete(string path)
