@@ -57,8 +57,9 @@ public sealed class WindowsScreenCapturer : IScreenCapturer
             }
 
             previous = PInvoke.SelectObject(memoryDc, bitmap);
-            // CAPTUREBLT includes layered windows, which the vignette and stop button are.
-            if (!PInvoke.BitBlt(memoryDc, 0, 0, width, height, screenDc, x, y, ROP_CODE.SRCCOPY | ROP_CODE.CAPTUREBLT))
+            // Without CAPTUREBLT, layered windows (the vignette and the stop button) stay out of the
+            // screenshot the model reads.
+            if (!PInvoke.BitBlt(memoryDc, 0, 0, width, height, screenDc, x, y, ROP_CODE.SRCCOPY))
             {
                 return null;
             }

@@ -231,8 +231,6 @@ internal enum DIB_USAGE : uint
 internal enum ROP_CODE : uint
 {
     SRCCOPY = 13369376U,
-    /// <summary>Includes layered windows in the copy.</summary>
-    CAPTUREBLT = 1073741824U,
 }
 
 [GeneratedCode("Microsoft.Windows.CsWin32", "0.3.367+6f33343024.RR")]
