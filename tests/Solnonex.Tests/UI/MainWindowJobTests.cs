@@ -264,7 +264,7 @@ public sealed class MainWindowJobTests(BackendFixture fixture)
         composer.Focus();
         composer.Text = text;
         window.KeyPressQwerty(PhysicalKey.Enter, RawInputModifiers.None);
-        await Until(() => composer.Text == "" || !window.ViewModel!.IsBusy);
+        // Busy is set before the first await, so this waits for the whole answer (and run).
         await Until(() => !window.ViewModel!.IsBusy);
     }
 
