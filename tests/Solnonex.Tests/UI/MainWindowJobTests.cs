@@ -15,7 +15,6 @@ using Solnonex.Core.SystemState;
 using Solnonex.Stubs.Backend;
 using Solnonex.Tests.Backend;
 using Solnonex.Tests.Orchestration;
-using Solnonex.UI;
 using Solnonex.UI.ViewModels;
 using Solnonex.UI.Views;
 using Solnonex.UI.Views.Dialogs;
@@ -223,7 +222,6 @@ public sealed class MainWindowJobTests(BackendFixture fixture)
     /// <summary>A consent state on the shared store with no held command and no feedback stage left over.</summary>
     private static ConsentPermissionState Consent(bool granted)
     {
-        Host.Main = new AvaloniaMainThread();
         Host.Store.Remove(HeldCommandStore.StorageKey);
         Host.Store.Remove(FeedbackPromptPolicy.StageKey);
         var consent = new ConsentPermissionState(Host.Store);
