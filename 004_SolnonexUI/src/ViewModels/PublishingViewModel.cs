@@ -206,7 +206,7 @@ public sealed class PublishingViewModel : ObservableObject
         switch (gate.Submit(text, conversationSummary, permissions!.HasMissing, DateTimeOffset.Now))
         {
             case SubmitOutcome.RejectedAlreadyHolding:
-                Say("A request is already waiting for permissions. Grant them to continue with it first.");
+                Say("An earlier request is still waiting; it comes back here once both permissions are granted and the composer is empty.");
                 return;
             case SubmitOutcome.Held:
                 ComposerText = string.Empty;
