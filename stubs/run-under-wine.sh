@@ -19,6 +19,8 @@ export WINEPREFIX=${WINEPREFIX:-$HOME/.wine-solnonex}
 export WINEDEBUG=-all
 # Wine's Direct3D cannot compile ANGLE's shaders; with these off Avalonia renders in software.
 export WINEDLLOVERRIDES="d3d11,d3d9,dxgi,d3d10core=d"
+# .NET's write-xor-execute code memory crashes the runtime under Wine ("Internal CLR error") once a run starts.
+export DOTNET_EnableWriteXorExecute=0
 # PowerShell 7 colours error text with ANSI codes, which Windows PowerShell does not; this keeps it plain.
 export NO_COLOR=1
 RID=win-x64
@@ -32,13 +34,13 @@ fi
 
 # 2. The app, self-contained for Windows.
 APP_DIR=$ROOT/001_SolnonexApp/bin/wine-publish
-dotnet publish 001_SolnonexApp -c Release -r "$RID" --self-contained -o "$APP_DIR"
+dotnet publish 001_SolnonexApp -c Release -r "$RID" --self-contained -o "$APP_DIR" -clp:ErrorsOnly
 
 # 3. The stand-in PowerShell host where Windows PowerShell lives, in place of Wine's, which runs nothing.
 PS_DIR=$WINEPREFIX/drive_c/windows/system32/WindowsPowerShell/v1.0
 if [ ! -d "$PS_DIR/Modules" ] || [ stubs/PowerShell/Program.cs -nt "$PS_DIR/powershell.dll" ] \
     || [ stubs/PowerShell/PowerShell.csproj -nt "$PS_DIR/powershell.dll" ]; then
-    dotnet publish stubs/PowerShell -c Release -r "$RID" --self-contained -o "$PS_DIR"
+    dotnet publish stubs/PowerShell -c Release -r "$RID" --self-contained -o "$PS_DIR" -clp:ErrorsOnly
 fi
 
 # 4. The backend stand-in on loopback, a display, then the app; the trap stops what was started here.
@@ -51,7 +53,7 @@ trap cleanup EXIT
 
 PORT=${SOLNONEX_BACKEND_PORT:-$(python3 -c 'import socket; s = socket.socket(); s.bind(("127.0.0.1", 0)); print(s.getsockname()[1])')}
 BACKEND_LOG=${TMPDIR:-/tmp}/solnonex-backend.log
-dotnet build stubs/Backend -c Release
+dotnet build stubs/Backend -c Release -clp:ErrorsOnly
 setsid dotnet run --no-build --project stubs/Backend -c Release -- --urls "http://127.0.0.1:$PORT" >"$BACKEND_LOG" 2>&1 &
 BACKEND_PID=$!
 for _ in $(seq 60); do
