@@ -34,12 +34,14 @@ fi
 
 # 2. The app, self-contained for Windows.
 APP_DIR=$ROOT/001_SolnonexApp/bin/wine-publish
+echo "publishing the app for $RID"
 dotnet publish 001_SolnonexApp -c Release -r "$RID" --self-contained -o "$APP_DIR" -clp:ErrorsOnly
 
 # 3. The stand-in PowerShell host where Windows PowerShell lives, in place of Wine's, which runs nothing.
 PS_DIR=$WINEPREFIX/drive_c/windows/system32/WindowsPowerShell/v1.0
 if [ ! -d "$PS_DIR/Modules" ] || [ stubs/PowerShell/Program.cs -nt "$PS_DIR/powershell.dll" ] \
     || [ stubs/PowerShell/PowerShell.csproj -nt "$PS_DIR/powershell.dll" ]; then
+    echo "publishing the PowerShell stand-in into $PS_DIR"
     dotnet publish stubs/PowerShell -c Release -r "$RID" --self-contained -o "$PS_DIR" -clp:ErrorsOnly
 fi
 
@@ -53,6 +55,7 @@ trap cleanup EXIT
 
 PORT=${SOLNONEX_BACKEND_PORT:-$(python3 -c 'import socket; s = socket.socket(); s.bind(("127.0.0.1", 0)); print(s.getsockname()[1])')}
 BACKEND_LOG=${TMPDIR:-/tmp}/solnonex-backend.log
+echo "building the backend stand-in"
 dotnet build stubs/Backend -c Release -clp:ErrorsOnly
 setsid dotnet run --no-build --project stubs/Backend -c Release -- --urls "http://127.0.0.1:$PORT" >"$BACKEND_LOG" 2>&1 &
 BACKEND_PID=$!
