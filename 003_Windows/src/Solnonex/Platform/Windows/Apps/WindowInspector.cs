@@ -198,6 +198,11 @@ internal static class WindowInspector
                 return new string(buffer[..((int)length - 1)]);
             }
         }
+        catch (EntryPointNotFoundException)
+        {
+            // A Windows without package identities (before 8, or Wine) lacks the function.
+            return null;
+        }
         finally
         {
             PInvoke.CloseHandle(process);
