@@ -1381,6 +1381,22 @@ namespace Windows.Win32
         /// </summary>
         internal const uint BI_RGB = 0;
 
+        /// <summary>
+        /// A 32-bit BI_RGB DIB section of the given size; the negative height makes it top-down, so
+        /// row 0 is the top row.
+        /// </summary>
+        internal static unsafe global::Windows.Win32.Graphics.Gdi.HBITMAP CreateTopDownDIBSection(global::Windows.Win32.Graphics.Gdi.HDC hdc, int width, int height, void** ppvBits)
+        {
+            var info = new global::Windows.Win32.Graphics.Gdi.BITMAPINFO();
+            info.bmiHeader.biSize = (uint)Marshal.SizeOf<global::Windows.Win32.Graphics.Gdi.BITMAPINFOHEADER>();
+            info.bmiHeader.biWidth = width;
+            info.bmiHeader.biHeight = -height;
+            info.bmiHeader.biPlanes = 1;
+            info.bmiHeader.biBitCount = 32;
+            info.bmiHeader.biCompression = BI_RGB;
+            return CreateDIBSection(hdc, &info, global::Windows.Win32.Graphics.Gdi.DIB_USAGE.DIB_RGB_COLORS, ppvBits, default, 0);
+        }
+
         /// <include file='PInvoke.XML' path='entry/members[@name="WM_MOUSEACTIVATE"]/*' />
         internal const uint WM_MOUSEACTIVATE = 33;
 

@@ -40,17 +40,9 @@ public sealed class WindowsScreenCapturer : IScreenCapturer
         try
         {
             memoryDc = PInvoke.CreateCompatibleDC(screenDc);
-            var info = new BITMAPINFO();
-            info.bmiHeader.biSize = (uint)Marshal.SizeOf<BITMAPINFOHEADER>();
-            info.bmiHeader.biWidth = width;
-            // A negative height makes the DIB top-down, the row order RawScreenImage carries.
-            info.bmiHeader.biHeight = -height;
-            info.bmiHeader.biPlanes = 1;
-            info.bmiHeader.biBitCount = 32;
-            info.bmiHeader.biCompression = PInvoke.BI_RGB;
-
             void* pixels = null;
-            bitmap = PInvoke.CreateDIBSection(memoryDc, &info, DIB_USAGE.DIB_RGB_COLORS, &pixels, default, 0);
+            // Top-down, the row order RawScreenImage carries.
+            bitmap = PInvoke.CreateTopDownDIBSection(memoryDc, width, height, &pixels);
             if (memoryDc.IsNull || bitmap.IsNull || pixels == null)
             {
                 return null;

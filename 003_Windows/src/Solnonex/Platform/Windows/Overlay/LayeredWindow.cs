@@ -197,17 +197,9 @@ internal sealed unsafe partial class LayeredWindow : IDisposable
         try
         {
             memoryDc = PInvoke.CreateCompatibleDC(screenDc);
-            var info = new BITMAPINFO();
-            info.bmiHeader.biSize = (uint)Marshal.SizeOf<BITMAPINFOHEADER>();
-            info.bmiHeader.biWidth = width;
-            // A negative height makes the DIB top-down, so row 0 is the top row, as Skia assumes.
-            info.bmiHeader.biHeight = -height;
-            info.bmiHeader.biPlanes = 1;
-            info.bmiHeader.biBitCount = 32;
-            info.bmiHeader.biCompression = PInvoke.BI_RGB;
-
             void* pixels = null;
-            bitmap = PInvoke.CreateDIBSection(memoryDc, &info, DIB_USAGE.DIB_RGB_COLORS, &pixels, default, 0);
+            // Top-down, so row 0 is the top row, as Skia assumes.
+            bitmap = PInvoke.CreateTopDownDIBSection(memoryDc, width, height, &pixels);
             if (bitmap.IsNull || pixels == null)
                 throw new InvalidOperationException("Could not create the overlay image.");
 
