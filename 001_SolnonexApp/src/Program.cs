@@ -85,7 +85,9 @@ internal static class Program
         // The stop button calls Stop on this same orchestrator, so the lambda captures it after
         // construction instead of binding at creation time.
         orchestrator.ShowStopButton = () => stopButton.Show(orchestrator.Stop);
-        orchestrator.HideStopButton = stopButton.Hide;
+        // A run ends on a pool thread, and only the thread that made a window can destroy it, so
+        // the button is hidden on the UI thread, where Show made it.
+        orchestrator.HideStopButton = () => Host.Main.Post(stopButton.Hide);
 
         var window = new PublishingWindow();
         window.Attach(
