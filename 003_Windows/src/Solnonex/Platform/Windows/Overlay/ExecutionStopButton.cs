@@ -49,10 +49,7 @@ public sealed class ExecutionStopButton
                 var progress = Math.Min(1.0, clock.Elapsed.TotalSeconds / FadeSeconds);
                 // Ease-out quadratic: at progress 0.5 the opacity is already 0.75.
                 var eased = 1 - (1 - progress) * (1 - progress);
-                // The small image is pushed again with each opacity: a system that applies the
-                // opacity only while pushing the image (Wine) would otherwise keep the first,
-                // fully transparent frame, which neither shows nor takes clicks.
-                created.Present(eased);
+                created.SetOpacity(eased);
                 if (progress >= 1)
                 {
                     fadeTimer?.Dispose();

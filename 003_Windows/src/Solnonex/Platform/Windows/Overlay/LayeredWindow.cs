@@ -110,15 +110,10 @@ internal sealed unsafe partial class LayeredWindow : IDisposable
     }
 
     /// <summary>
-    /// Changes only the global opacity. No source DC is passed, so the pixels already on the
-    /// layered window are kept; where the system refuses that form, the DIB is pushed again.
+    /// Changes the global opacity by pushing the DIB again: the opacity-only form of
+    /// UpdateLayeredWindow (no source DC) is not applied everywhere (Wine keeps the old opacity).
     /// </summary>
-    public void SetOpacity(double opacity)
-    {
-        var blend = Blend(opacity);
-        if (!PInvoke.UpdateLayeredWindow(window, default, null, null, default, null, default, &blend, UPDATE_LAYERED_WINDOW_FLAGS.ULW_ALPHA))
-            Present(opacity);
-    }
+    public void SetOpacity(double opacity) => Present(opacity);
 
     /// <summary>Shows the window without activating it.</summary>
     public void Show()
