@@ -26,11 +26,11 @@ public sealed class WindowsInputController : IInputController
         button == MouseButton.Right ? MOUSE_EVENT_FLAGS.MOUSEEVENTF_RIGHTUP : MOUSE_EVENT_FLAGS.MOUSEEVENTF_LEFTUP, 0);
 
     /// <summary>
-    /// A positive wheel delta turns the wheel away from the user, which scrolls content up, so the
-    /// sign is flipped: +3 lines becomes -360.
+    /// A positive wheel delta turns the wheel away from the user: the view moves up and the content
+    /// down, as positive signed lines ask ("up" in AdaptiveScrollStep). +3 lines becomes +360.
     /// </summary>
     public void WheelLines(int signedLines) =>
-        SendMouse(MOUSE_EVENT_FLAGS.MOUSEEVENTF_WHEEL, -signedLines * WheelDelta);
+        SendMouse(MOUSE_EVENT_FLAGS.MOUSEEVENTF_WHEEL, signedLines * WheelDelta);
 
     public void KeyDown(ushort virtualKey) => SendKey(virtualKey, keyUp: false);
 
