@@ -13,7 +13,9 @@ internal static class PermissionSequence
     {
         if (Host.Permissions is ConsentPermissionState consent && !(consent.Accessibility && consent.ScreenCapture))
         {
-            _ = AskMissingAsync(consent);
+            // Posted, so the prompts start once the lifetime has shown the main window they sit
+            // over; a dialog cannot be shown over a window that is not shown yet.
+            Host.Main.Post(() => _ = AskMissingAsync(consent));
         }
     }
 

@@ -120,7 +120,7 @@ internal static class Program
         _ = Task.Run(() => WindowsUpdateInstaller.DeleteOldDownloads(updateDirectory));
 
         // Start the permission sequence now that the main window exists.
-        if (PermissionBootstrapper.CurrentStatus().AllGranted)
+        if (!PermissionBootstrapper.CurrentStatus().AllGranted)
         {
             PermissionSequence.StartIfNeeded();
         }
