@@ -122,14 +122,14 @@ public static class AppRuntimeIdentityResolver
             {
                 if (bundle == wantedBundle || AppTargetIdentity.Normalize(app.AlternateBundleID)?.ToLowerInvariant() == wantedBundle) score += 250;
                 if (bundle.EndsWith("." + wantedBundle, StringComparison.Ordinal) || wantedBundle.EndsWith("." + bundle, StringComparison.Ordinal)) score += 120;
-                if (bundle.Contains(wantedBundle, StringComparison.Ordinal) || wantedBundle.Contains(bundle, StringComparison.Ordinal)) score += 60;
+                if (bundle.Length > 0 && (bundle.Contains(wantedBundle, StringComparison.Ordinal) || wantedBundle.Contains(bundle, StringComparison.Ordinal))) score += 60;
             }
 
             var wantedName = AppTargetIdentity.Normalize(normalized.AppName)?.ToLowerInvariant();
             if (!string.IsNullOrEmpty(wantedName))
             {
                 if (name == wantedName) score += 220;
-                if (name.Contains(wantedName, StringComparison.Ordinal) || wantedName.Contains(name, StringComparison.Ordinal)) score += 120;
+                if (name.Length > 0 && (name.Contains(wantedName, StringComparison.Ordinal) || wantedName.Contains(name, StringComparison.Ordinal))) score += 120;
             }
 
             if (app.Pid == frontmostPid) score += 40;

@@ -1,5 +1,6 @@
 using System.Collections.Concurrent;
 using System.Text;
+using Solnonex.Core.App;
 using Solnonex.Core.Logging;
 using Solnonex.Core.Orchestration;
 using Solnonex.Core.Platform;
@@ -115,6 +116,17 @@ public sealed class LLMOrchestratorTests
         Assert.Equal([new PixelPoint(500, 250)], desktop.Clicks);
     }
 
+    [Fact]
+    public void AppWithoutANameOrIdMatchesNoTarget()
+    {
+        var nameless = new RunningApp("", null, 7);
+        desktop.Others.Add(nameless);
+        Assert.Null(AppRuntimeIdentityResolver.RunningApplication(new AppLockTarget("Calculator", null)));
+
+        desktop.Frontmost = nameless;
+        Assert.Null(AppRuntimeIdentityResolver.RunningApplication(new AppLockTarget(null, "calc.exe")));
+    }
+
     private static async Task WaitUntil(Func<bool> condition)
     {
         for (var waited = 0; !condition(); waited += 50)
@@ -132,6 +144,8 @@ public sealed class LLMOrchestratorTests
 
         public StringBuilder Typed { get; } = new();
         public List<PixelPoint> Clicks { get; } = [];
+        public List<RunningApp> Others { get; } = [];
+        public RunningApp? Frontmost { get; set; }
 
         public bool Accessibility => true;
         public bool ScreenCapture => true;
@@ -151,8 +165,8 @@ public sealed class LLMOrchestratorTests
         public void TypeUnicodeScalar(string scalar) => Typed.Append(scalar);
         public PixelPoint? CursorPosition() => cursor;
 
-        public IReadOnlyList<RunningApp> RunningApplications() => [notepad];
-        public RunningApp? FrontmostApplication() => notepad;
+        public IReadOnlyList<RunningApp> RunningApplications() => [notepad, .. Others];
+        public RunningApp? FrontmostApplication() => Frontmost ?? notepad;
         public bool Activate(RunningApp app) => true;
         public bool IsKnownIdentifier(string identifier) => false;
         public void LaunchIdentifier(string identifier) { }
