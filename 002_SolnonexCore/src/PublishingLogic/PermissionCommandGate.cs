@@ -35,6 +35,7 @@ public sealed class HeldCommandStore(KeyValueStore store)
         {
             ["text"] = command.Text,
             ["heldAt"] = command.HeldAt.ToUnixTimeSeconds(),
+            ["conversationHistory"] = command.ConversationHistory,
         };
         store.SetString(StorageKey, JsonHelpers.SortedJson(document));
     }
@@ -53,7 +54,7 @@ public sealed class HeldCommandStore(KeyValueStore store)
             // alive.
             if (now - heldAt <= MaximumAge && heldAt <= now)
             {
-                return new HeldCommand(text, heldAt);
+                return new HeldCommand(text, heldAt, JsonHelpers.GetString(document, "conversationHistory") ?? "");
             }
         }
 

@@ -362,6 +362,8 @@ public sealed class PublishingViewModel : ObservableObject
         if (ComposerText.Trim().Length == 0 && gate.TakeIfReleasable(permissions!.HasMissing) is { } held)
         {
             ComposerText = held.Text;
+            // The conversation it was held in comes back with it, after a restart too.
+            conversationSummary = held.ConversationHistory;
         }
     }
 

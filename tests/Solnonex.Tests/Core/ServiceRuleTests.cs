@@ -108,7 +108,7 @@ public class ServiceRuleTests
         Assert.Equal(SubmitOutcome.RejectedAlreadyHolding, gate.Submit("other", "", permissionsMissing: false, now));
 
         var restarted = new PermissionCommandGate(new HeldCommandStore(temp.Open()));
-        Assert.Equal(new HeldCommand("open notepad", now), restarted.Restore(now.AddMinutes(30)));
+        Assert.Equal(new HeldCommand("open notepad", now, "history"), restarted.Restore(now.AddMinutes(30)));
         Assert.Null(restarted.Restore(now));
         Assert.Null(restarted.TakeIfReleasable(permissionsMissing: true));
         Assert.Equal("open notepad", restarted.TakeIfReleasable(permissionsMissing: false)?.Text);

@@ -32,45 +32,35 @@ public sealed class MainWindowJobTests(BackendFixture fixture)
     public Task ChatMessageIsAnsweredAndItsSummaryBecomesTheNextHistory() => UiSession.Run(async () =>
     {
         var histories = new List<string>();
-        var shared = ProductionPrivacy.NonCachingSupabaseSession;
-        ProductionPrivacy.NonCachingSupabaseSession = new HttpClient(new Tamper(request =>
-        {
-            if (request.Content?.ReadAsStringAsync().Result is { } body && JsonNode.Parse(body) is JsonObject { } json &&
-                json["module"]?.GetValue<string>() == "module02")
-                lock (histories) histories.Add(json["conversation_history"]!.GetValue<string>());
-            return null;
-        }));
-        try
-        {
-            var window = await OpenAsync(Consent(granted: true));
-            await SendAsync(window, "Can you read my mail?");
-            await Until(() => Transcript(window).Count == 2);
-            await SendAsync(window, "Why not?");
-            await Until(() => Transcript(window).Count == 4);
+        using var recording = RecordHistories(histories);
+        var window = await OpenAsync(Consent(granted: true));
+        await SendAsync(window, "Can you read my mail?");
+        await Until(() => Transcript(window).Count == 2);
+        await SendAsync(window, "Why not?");
+        await Until(() => Transcript(window).Count == 4);
 
-            Assert.Equal(["You", "Solnonex", "You", "Solnonex"], Transcript(window).Select(entry => entry.Title));
-            Assert.Contains("Can you read my mail?", Transcript(window)[1].Text);
-            Assert.Equal("", Part<TextBox>(window, "Composer").Text);
-            Assert.Equal("", histories[0]);
-            Assert.Contains("user: Can you read my mail?", histories[1]);
-            Assert.Contains("assistant: You asked", histories[1]);
-            window.Close();
-        }
-        finally
-        {
-            ProductionPrivacy.NonCachingSupabaseSession = shared;
-        }
+        Assert.Equal(["You", "Solnonex", "You", "Solnonex"], Transcript(window).Select(entry => entry.Title));
+        Assert.Contains("Can you read my mail?", Transcript(window)[1].Text);
+        Assert.Equal("", Part<TextBox>(window, "Composer").Text);
+        Assert.Equal("", histories[0]);
+        Assert.Contains("user: Can you read my mail?", histories[1]);
+        Assert.Contains("assistant: You asked", histories[1]);
+        window.Close();
     });
 
     [Fact]
     public Task CommandWhileConsentIsMissingIsHeldAndComesBackAfterARestart() => UiSession.Run(async () =>
     {
-        var consent = Consent(granted: false);
+        var histories = new List<string>();
+        using var recording = RecordHistories(histories);
+        var consent = Consent(granted: true);
         var window = await OpenAsync(consent);
+        await SendAsync(window, "Can you read my mail?");
+        Root(window).HeaderBar.FindControl<MenuItem>("RevokePermissionsItem")!.RaiseEvent(new RoutedEventArgs(MenuItem.ClickEvent));
         await SendAsync(window, "open notepad");
 
-        Assert.Equal(2, Transcript(window).Count);
-        Assert.Contains("will be ready to send", Transcript(window)[1].Text);
+        Assert.Equal(4, Transcript(window).Count);
+        Assert.Contains("will be ready to send", Transcript(window)[3].Text);
         Assert.True(Part<PermissionCardView>(window, "PermissionCard").IsEffectivelyVisible);
         Assert.NotNull(new HeldCommandStore(Host.Store).Load(DateTimeOffset.Now));
         await Until(() => FunnelLines().Any(line => line.Contains("held_command") && line.Contains("open notepad")));
@@ -80,6 +70,9 @@ public sealed class MainWindowJobTests(BackendFixture fixture)
         var restarted = await OpenAsync(consent);
         Assert.Equal("open notepad", Part<TextBox>(restarted, "Composer").Text);
         Assert.Null(new HeldCommandStore(Host.Store).Load(DateTimeOffset.Now));
+        // Sent after the restart, it carries the conversation it was held in.
+        await SendAsync(restarted, "open notepad");
+        Assert.Contains("user: Can you read my mail?", histories[^1]);
         restarted.Close();
     });
 
@@ -229,6 +222,25 @@ public sealed class MainWindowJobTests(BackendFixture fixture)
         Host.Permissions = consent;
         if (granted) GrantBothAsync(consent).GetAwaiter().GetResult();
         return consent;
+    }
+
+    /// <summary>Records the conversation_history of each module02 request until disposed.</summary>
+    private static IDisposable RecordHistories(List<string> histories)
+    {
+        var shared = ProductionPrivacy.NonCachingSupabaseSession;
+        ProductionPrivacy.NonCachingSupabaseSession = new HttpClient(new Tamper(request =>
+        {
+            if (request.Content?.ReadAsStringAsync().Result is { } body && JsonNode.Parse(body) is JsonObject { } json &&
+                json["module"]?.GetValue<string>() == "module02")
+                lock (histories) histories.Add(json["conversation_history"]!.GetValue<string>());
+            return null;
+        }));
+        return new Undo(() => ProductionPrivacy.NonCachingSupabaseSession = shared);
+    }
+
+    private sealed class Undo(Action undo) : IDisposable
+    {
+        public void Dispose() => undo();
     }
 
     /// <summary>The orchestrator tests' desktop of test doubles; the consents stay the window's own.</summary>
