@@ -61,6 +61,7 @@ public sealed class FunnelEventQueue
             this.isDraining = true;
         }
 
+        var released = false;
         try
         {
             while (true)
@@ -71,6 +72,10 @@ public sealed class FunnelEventQueue
                     var current = this.store.GetStringArray(PendingKey);
                     if (current.Count == 0)
                     {
+                        // Released under the same lock that found the queue empty, so an event
+                        // enqueued after this point starts a drain of its own instead of skipping.
+                        this.isDraining = false;
+                        released = true;
                         return;
                     }
 
@@ -103,7 +108,10 @@ public sealed class FunnelEventQueue
         {
             lock (this.gate)
             {
-                this.isDraining = false;
+                if (!released)
+                {
+                    this.isDraining = false;
+                }
             }
         }
     }
