@@ -439,10 +439,10 @@ namespace Windows.Win32
                     // because this parameter has no optional form.
                     throw new global::System.ArgumentNullException(nameof(h));
                 }
-                // The wrapper is created with a zero handle and ownsHandle true, then filled by
-                // InitHandle. When it is disposed, it deletes whichever GDI object SelectObject
-                // returned as the previous selection.
-                var __result = new DeleteObjectSafeHandle(unchecked((nint)0), true);
+                // The wrapper is created with a zero handle and ownsHandle false, then filled by
+                // InitHandle. The previous selection still belongs to whoever selected it, so
+                // disposing or finalizing the wrapper deletes nothing.
+                var __result = new DeleteObjectSafeHandle(unchecked((nint)0), false);
                 // The raw SelectObject overload is called here. It returns the object that was
                 // selected into the DC before this call, or zero on failure. A zero handle makes
                 // the wrapper invalid, so disposing it does nothing.
