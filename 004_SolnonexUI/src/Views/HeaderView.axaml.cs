@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using Avalonia.Controls;
 using Avalonia.Interactivity;
 using Solnonex.Core.Services;
@@ -20,9 +21,12 @@ public partial class HeaderView : UserControl
         InstallUpdateItem.IsVisible = updates.IsUpdateAvailable;
         // Only visibility is refreshed on change; the header text is read once at construction, so
         // later changes to UpdateActionTitle do not reach the menu.
-        updates.PropertyChanged += (_, _) =>
+        PropertyChangedEventHandler refresh = (_, _) =>
         {
             InstallUpdateItem.IsVisible = updates.IsUpdateAvailable;
         };
+        // Subscribed only while shown, so the shared manager does not keep a closed header alive.
+        AttachedToVisualTree += (_, _) => { updates.PropertyChanged += refresh; refresh(updates, new(null)); };
+        DetachedFromVisualTree += (_, _) => updates.PropertyChanged -= refresh;
     }
 }

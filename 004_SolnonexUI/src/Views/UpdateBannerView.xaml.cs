@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using Avalonia.Controls;
 using Avalonia.Interactivity;
 using Solnonex.Core.Services;
@@ -21,7 +22,10 @@ public partial class UpdateBannerView : UserControl
 
         // Every property change refreshes all three banner fields, so the handler ignores which
         // property changed; the call below sets the initial state before any change arrives.
-        updates.PropertyChanged += (_, _) => Refresh(updates);
+        PropertyChangedEventHandler refresh = (_, _) => Refresh(updates);
+        // Subscribed only while shown, so the shared manager does not keep a closed banner alive.
+        AttachedToVisualTree += (_, _) => { updates.PropertyChanged += refresh; Refresh(updates); };
+        DetachedFromVisualTree += (_, _) => updates.PropertyChanged -= refresh;
         Refresh(updates);
     }
 
