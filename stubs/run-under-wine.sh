@@ -33,9 +33,9 @@ if [ ! -f "$WINEPREFIX/system.reg" ]; then
 fi
 
 # 2. The app, self-contained for Windows.
-APP_DIR=$ROOT/001_SolnonexApp/bin/wine-publish
+APP_DIR=$ROOT/Solnonex.App/bin/wine-publish
 echo "publishing the app for $RID"
-dotnet publish 001_SolnonexApp -c Release -r "$RID" --self-contained -o "$APP_DIR" -clp:ErrorsOnly
+dotnet publish Solnonex.App -c Release -r "$RID" --self-contained -o "$APP_DIR" -clp:ErrorsOnly
 
 # 3. The stand-in PowerShell host where Windows PowerShell lives, in place of Wine's, which runs nothing.
 PS_DIR=$WINEPREFIX/drive_c/windows/system32/WindowsPowerShell/v1.0
