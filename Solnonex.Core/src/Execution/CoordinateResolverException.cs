@@ -22,12 +22,12 @@ public sealed class CoordinateResolverException : Exception
             : "Invalid coordinate " + axis + ": " + rawValue + ".");
 
     public static CoordinateResolverException NormalizedOutOfRange(double x, double y)
-        => new("Normalized coordinate out of range: x=" + SwiftDouble(x) + ", y=" + SwiftDouble(y) + ".");
+        => new("Normalized coordinate out of range: x=" + FormatDouble(x) + ", y=" + FormatDouble(y) + ".");
 
     public static CoordinateResolverException DisplayUnavailable()
         => new("Display unavailable for displayID=main.");
 
-    private static string SwiftDouble(double value)
+    private static string FormatDouble(double value)
     {
         var text = value.ToString("R", System.Globalization.CultureInfo.InvariantCulture);
         if (!double.IsFinite(value) || text.Contains('.') || text.Contains('E'))
