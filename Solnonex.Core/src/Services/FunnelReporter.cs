@@ -97,7 +97,7 @@ public sealed class FunnelReporter
             request.Headers.Accept.ParseAdd("application/json");
             request.Headers.TryAddWithoutValidation(
                 "apikey",
-                "YOUR_SUPABASE_PUBLISHABLE_KEY");
+                ProductionPrivacy.SupabasePublishableKey);
             request.Headers.TryAddWithoutValidation(
                 "Authorization",
                 await Module08.Shared.AuthorizationHeaderValueAsync()
