@@ -248,16 +248,16 @@ public static class Module01
         foreach (var (key, raw) in parameters)
         {
             // Special case: "targetApp" as an object {name/app, bundleID/...}.
-            if (key == "targetApp" && raw is JsonObject tdict)
+            if (key == "targetApp" && raw is JsonObject targetAppObject)
             {
-                if (FirstStringValue(tdict, "name", "app") is { } appName)
+                if (FirstStringValue(targetAppObject, "name", "app") is { } appName)
                 {
                     // Writing "app" and "bundleID" here can overwrite top-level keys of the same
                     // name seen earlier, and be overwritten by later ones.
                     result["app"] = appName;
                     result["targetApp"] = appName;
                 }
-                if (FirstStringValue(tdict, "bundleID", "bundleIdentifier") is { } bundleId)
+                if (FirstStringValue(targetAppObject, "bundleID", "bundleIdentifier") is { } bundleId)
                     result["bundleID"] = bundleId;
                 // When no name is found the object is kept as sorted JSON so targetApp is still
                 // present.
