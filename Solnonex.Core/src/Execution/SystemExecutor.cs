@@ -143,7 +143,7 @@ public sealed class SystemExecutor
         int lines;
         try
         {
-            lines = AdaptiveScrollStep.ResolveSignedDelta(direction, action.Payload).Item1;
+            lines = AdaptiveScrollStep.ResolveSignedDelta(direction, action.Payload).SignedDelta;
         }
         catch (ExecutorException exception)
         {
