@@ -5,7 +5,7 @@ using Solnonex.Core.Screenshots;
 using Solnonex.Core.Shared;
 
 /// <summary>
-/// Immutable per-<c>RunStep</c> Module 01 request payload. C#-owned Previous Decisions
+/// Immutable per-<c>RunStep</c> Module 01 request payload. The Previous Decisions
 /// serialization lives here.
 /// </summary>
 public sealed record StageOneRequest
