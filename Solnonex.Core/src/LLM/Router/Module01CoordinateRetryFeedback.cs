@@ -41,7 +41,7 @@ public static class Module01CoordinateRetryFeedback
         // A missing, unparseable or incomplete scrollArea gives no problems rather than an error;
         // only numbers that were actually read get checked.
         if (!parameters.TryGetValue("scrollArea", out string? raw)
-            || Solnonex.Core.LLM.Shared.JsonHelpers.ParseObject(raw) is not { } rectangle
+            || JsonHelpers.ParseObject(raw) is not { } rectangle
             || Number(rectangle, "x") is not { } left
             || Number(rectangle, "y") is not { } top
             || Number(rectangle, "width") is not { } width
