@@ -31,7 +31,7 @@ public sealed class WindowsAppEnvironment : IAppEnvironment
     const string SettingsUri = "ms-settings:";
 
     /// Start-menu enrollment is cheap; <see langword="Get-StartApps"/>' startup is not.
-    const int ExecutableLookupTimeoutSeconds = 20;
+    const int StartAppsTimeoutSeconds = 20;
 
     /// <summary>
     /// The cache is keyed by pid. Entries are pruned in RunningApplications so that a reused pid
@@ -388,7 +388,7 @@ public sealed class WindowsAppEnvironment : IAppEnvironment
             // Output is read asynchronously before waiting, because a synchronous wait could
             // deadlock on a full stdout pipe.
             var reading = process.StandardOutput.ReadToEndAsync();
-            if (!process.WaitForExit(TimeSpan.FromSeconds(ExecutableLookupTimeoutSeconds)))
+            if (!process.WaitForExit(TimeSpan.FromSeconds(StartAppsTimeoutSeconds)))
             {
                 // After 20 seconds the whole process tree is killed and the result is empty, which
                 // then gets cached.
