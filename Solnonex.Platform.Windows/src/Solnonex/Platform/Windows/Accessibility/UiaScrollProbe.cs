@@ -206,7 +206,7 @@ public sealed class UiaScrollProbe(IAppEnvironment apps) : IScrollProbe
         VARIANT value = default;
         value.Anonymous.Anonymous.vt = VARENUM.VT_BOOL;
         // A COM VARIANT_BOOL is true as -1 (all bits set), not 1.
-        value.Anonymous.Anonymous.Anonymous.boolVal = (VARIANT_BOOL)(-1);
+        value.Anonymous.Anonymous.Anonymous.boolVal = VARIANT_BOOL.VARIANT_TRUE;
         return value;
     }
 }
