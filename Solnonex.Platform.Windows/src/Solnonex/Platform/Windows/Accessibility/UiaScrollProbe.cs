@@ -96,7 +96,7 @@ public sealed class UiaScrollProbe(IAppEnvironment apps) : IScrollProbe
             // The search includes the window element itself. Only the first 64 matches are
             // examined.
             scrollMatches = root->FindAll(TreeScope.TreeScope_Element | TreeScope.TreeScope_Descendants, scrollPatternTrue);
-            int count = Math.Min((int)scrollMatches->Length, MaxScrollContainers);
+            int count = Math.Min(scrollMatches->Length, MaxScrollContainers);
             long bestArea = 0;
             bool bestCanUp = false;
             bool bestCanDown = false;
@@ -141,7 +141,7 @@ public sealed class UiaScrollProbe(IAppEnvironment apps) : IScrollProbe
                 TrueVariant());
             // Only descendants are counted, not the container itself.
             offscreenMatches = selected->FindAll(TreeScope.TreeScope_Descendants, offscreenTrue);
-            int offscreen = (int)offscreenMatches->Length;
+            int offscreen = offscreenMatches->Length;
             // This is published only after the search completes, so an earlier timeout leaves it
             // null.
             lock (progress) progress.OffscreenCount = offscreen;
@@ -197,7 +197,7 @@ public sealed class UiaScrollProbe(IAppEnvironment apps) : IScrollProbe
         // Widths and heights are clamped at zero and multiplied as long. For example, 800 × 600
         // gives 480000.
         area = (long)Math.Max(0, bounds.right - bounds.left)
-             * (long)Math.Max(0, bounds.bottom - bounds.top);
+             * Math.Max(0, bounds.bottom - bounds.top);
         return area > 0;
     }
 

@@ -109,7 +109,7 @@ internal static class WindowInspector
         var state = GCHandle.Alloc(windows);
         try
         {
-            PInvoke.EnumWindows(&CollectWindow, (nint)GCHandle.ToIntPtr(state));
+            PInvoke.EnumWindows(&CollectWindow, GCHandle.ToIntPtr(state));
         }
         finally
         {
@@ -135,7 +135,7 @@ internal static class WindowInspector
         var state = GCHandle.Alloc(search);
         try
         {
-            PInvoke.EnumChildWindows(window, &FindChildProcess, (nint)GCHandle.ToIntPtr(state));
+            PInvoke.EnumChildWindows(window, &FindChildProcess, GCHandle.ToIntPtr(state));
         }
         finally
         {

@@ -47,7 +47,7 @@ public sealed class WindowsDisplay : IDisplayInfo
         GCHandle state = GCHandle.Alloc(handles);
         try
         {
-            PInvoke.EnumDisplayMonitors(default, null, &CollectMonitor, (nint)GCHandle.ToIntPtr(state));
+            PInvoke.EnumDisplayMonitors(default, null, &CollectMonitor, GCHandle.ToIntPtr(state));
         }
         finally
         {

@@ -68,7 +68,7 @@ internal sealed unsafe partial class LayeredWindow : IDisposable
                 WINDOW_STYLE.WS_POPUP,
                 x, y, width, height,
                 HWND.Null, HMENU.Null,
-                (HINSTANCE)PInvoke.GetModuleHandle(default(PCWSTR)),
+                PInvoke.GetModuleHandle(default(PCWSTR)),
                 lpParam: null);
         }
 
@@ -146,7 +146,7 @@ internal sealed unsafe partial class LayeredWindow : IDisposable
 
         if (!bitmap.IsNull)
         {
-            PInvoke.DeleteObject((HGDIOBJ)bitmap.Value);
+            PInvoke.DeleteObject(bitmap);
             bitmap = default;
         }
 
@@ -167,7 +167,7 @@ internal sealed unsafe partial class LayeredWindow : IDisposable
             {
                 cbSize = (uint)sizeof(WNDCLASSEXW),
                 lpfnWndProc = &WindowProcedure,
-                hInstance = (HINSTANCE)PInvoke.GetModuleHandle(default(PCWSTR)),
+                hInstance = PInvoke.GetModuleHandle(default(PCWSTR)),
                 hCursor = PInvoke.LoadCursor(default, PInvoke.IDC_HAND),
                 lpszClassName = className,
             };
@@ -199,7 +199,7 @@ internal sealed unsafe partial class LayeredWindow : IDisposable
                 throw new InvalidOperationException("Could not create the overlay image.");
 
             bits = pixels;
-            previousObject = PInvoke.SelectObject(memoryDc, (HGDIOBJ)bitmap.Value);
+            previousObject = PInvoke.SelectObject(memoryDc, bitmap);
         }
         finally
         {

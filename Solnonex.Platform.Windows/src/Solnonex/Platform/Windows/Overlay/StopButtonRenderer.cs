@@ -52,6 +52,6 @@ public static class StopButtonRenderer
         // baseline down from the top of the centered text box.
         var baseline = (height - (metrics.Descent - metrics.Ascent)) / 2 - metrics.Ascent;
         var textWidth = font.MeasureText(Title);
-        canvas.DrawText(Title, (float)((width - textWidth) / 2), baseline, SKTextAlign.Left, font, textPaint);
+        canvas.DrawText(Title, (width - textWidth) / 2, baseline, SKTextAlign.Left, font, textPaint);
     }
 }
