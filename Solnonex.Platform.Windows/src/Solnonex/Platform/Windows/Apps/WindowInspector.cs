@@ -212,7 +212,7 @@ internal static class WindowInspector
     /// <summary>
     /// The presentation name of a process window: the executable's file description
     /// (eg. "Google Chrome", "Visual Studio Code") when it carries a sensible one, otherwise
-    /// the executable name — the NSRunningApplication.localizedName equivalent.
+    /// the executable name.
     /// </summary>
     public static string DisplayName(int processId, string path)
     {
