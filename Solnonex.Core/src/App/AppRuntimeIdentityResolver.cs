@@ -11,6 +11,10 @@ namespace Solnonex.Core.App;
 /// </summary>
 public static class AppRuntimeIdentityResolver
 {
+    /// <summary>How long a rebind after a launch waits for the launched app to show, and how often it looks.</summary>
+    private const int LaunchShowTimeoutMs = 5000;
+    private const int LaunchShowPollMs = 100;
+
     /// <summary>Live runtime identity of the current front application, if any.</summary>
     public static AppRuntimeIdentity? FrontmostIdentity()
     {
@@ -64,16 +68,20 @@ public static class AppRuntimeIdentityResolver
         return new AppLockTarget(appName, bundleId);
     }
 
-    /// <summary>After a launch succeeds, rebind the lock to actual live runtime identity so executor + verification agree.</summary>
+    /// <summary>After a launch succeeds, rebind the lock to actual live runtime identity so executor + verification agree. A launch returns before its app is up, so the running list is polled for up to LaunchShowTimeoutMs.</summary>
     public static AppLockTarget RebindAfterLaunch(AppLockTarget target)
     {
         var canonical = CanonicalTarget(target);
-        if (RunningApplication(canonical) is { } matched && Identity(matched) is { } identity)
+        var deadline = Environment.TickCount64 + LaunchShowTimeoutMs;
+        while (true)
         {
-            return identity.LockTarget;
+            if (RunningApplication(canonical) is { } matched && Identity(matched) is { } identity)
+                return identity.LockTarget;
+            if (Environment.TickCount64 >= deadline) break;
+            Thread.Sleep(LaunchShowPollMs);
         }
 
-        // When no live match is found, the front app is taken as the launched one unless it is
+        // When no live match shows in that time, the front app is taken as the launched one unless it is
         // this host process itself.
         if (FrontmostTarget() is { } frontmost)
         {

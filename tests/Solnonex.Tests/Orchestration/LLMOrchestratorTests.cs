@@ -117,6 +117,21 @@ public sealed class LLMOrchestratorTests
     }
 
     [Fact]
+    public async Task StepAfterALaunchGoesToTheLaunchedAppOnceItShows()
+    {
+        // Explorer took the front when the window minimised; Calculator shows after its launch returned.
+        var explorer = new RunningApp("Explorer", "explorer.exe", 9);
+        var calculator = new RunningApp("Calculator", "calculator.exe", 77);
+        desktop.Others.Add(explorer);
+        (desktop.Frontmost, desktop.Launches) = (explorer, calculator);
+
+        var outcome = await orchestrator.RunAsync("open calculator and type hello");
+
+        Assert.Equal(BatchStopReason.UserReportSuccess, outcome);
+        Assert.Equal((calculator, "hello"), (desktop.Frontmost, desktop.Typed.ToString()));
+    }
+
+    [Fact]
     public void AppWithoutANameOrIdMatchesNoTarget()
     {
         var nameless = new RunningApp("", null, 7);
@@ -146,6 +161,9 @@ public sealed class LLMOrchestratorTests
         public List<PixelPoint> Clicks { get; } = [];
         public List<RunningApp> Others { get; } = [];
         public RunningApp? Frontmost { get; set; }
+        /// <summary>The app a launch starts; it shows in the running list 300 ms after the launch returned.</summary>
+        public RunningApp? Launches { get; set; }
+        private long? launchedAt;
 
         public bool Accessibility => true;
         public bool ScreenCapture => true;
@@ -165,12 +183,13 @@ public sealed class LLMOrchestratorTests
         public void TypeUnicodeScalar(string scalar) => Typed.Append(scalar);
         public PixelPoint? CursorPosition() => cursor;
 
-        public IReadOnlyList<RunningApp> RunningApplications() => [notepad, .. Others];
+        public IReadOnlyList<RunningApp> RunningApplications() =>
+            Launches is { } launched && Environment.TickCount64 >= launchedAt + 300 ? [notepad, launched, .. Others] : [notepad, .. Others];
         public RunningApp? FrontmostApplication() => Frontmost ?? notepad;
-        public bool Activate(RunningApp app) => true;
+        public bool Activate(RunningApp app) { Frontmost = app; return true; }
         public bool IsKnownIdentifier(string identifier) => false;
-        public void LaunchIdentifier(string identifier) { }
-        public void LaunchNamed(string appName) { }
+        public void LaunchIdentifier(string identifier) => launchedAt = Environment.TickCount64;
+        public void LaunchNamed(string appName) => launchedAt = Environment.TickCount64;
         public string? OwnIdentifier => "solnonex.exe";
         public IReadOnlyList<InstalledApp> ScanInstalledApps() => [];
 
